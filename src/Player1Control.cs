@@ -73,7 +73,7 @@ public class Player1Control : MonoBehaviour {
         }
         if (other.CompareTag(Tags.BIGTREASURE))
         {
-            GameObject explosion = Instantiate(emeraldExplosion, other.transform.position, Quaternion.identity);
+            GameObject explosion = Instantiate(diamondExplosion, other.transform.position, Quaternion.identity);
             Destroy(explosion, 2);
             Destroy(other.gameObject);
             audio.clip = BigTreasure_Clip;
