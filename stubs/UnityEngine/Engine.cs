@@ -97,11 +97,14 @@ namespace UnityEngine
 
 		static bool Due(double due) { return due <= now + 1e-6; }
 
+		/// <summary>Active and not yet removed from the running scene.</summary>
+		static bool Runs(GameObject o) { return o.activeSelf && objects.Contains(o); }
+
 		static IEnumerable<MonoBehaviour> Behaviours(List<GameObject> live)
 		{
 			foreach (GameObject o in live)
 				foreach (MonoBehaviour b in o.GetComponents<MonoBehaviour>())
-					if (o.activeSelf && objects.Contains(o))
+					if (Runs(o))
 						yield return b;
 		}
 
@@ -124,7 +127,7 @@ namespace UnityEngine
 		/// <summary>Sends OnTriggerEnter to both sides of every pair of boxes that started to overlap.</summary>
 		static void Triggers(List<GameObject> live)
 		{
-			List<Collider> colliders = live.Where(o => o.activeSelf && objects.Contains(o))
+			List<Collider> colliders = live.Where(Runs)
 				.Select(o => o.GetComponent<Collider>()).Where(c => c != null).ToList();
 			var entered = new List<(Collider, Collider)>();
 			for (int i = 0; i < colliders.Count; i++)
