@@ -31,6 +31,8 @@ public class Intro : MonoBehaviour {
 	}
     IEnumerator StartGame()
     {
+        // Stops reading the button, so holding it starts one fade and one load.
+        enabled = false;
         float fadeTime = GameObject.Find("Main Camera").GetComponent<Fading>().BeginFade(1);
         // Waits 20 percent longer than the fade before loading. For example, a 1.0 s fade gives
         // 1.2 s.

@@ -95,7 +95,7 @@ public class Player1Control : MonoBehaviour {
             }
             if (Config.Player1_BigTreasure >= 1)
             {
-                GameObject explosion = Instantiate(emeraldExplosion, transform.position, Quaternion.identity);
+                GameObject explosion = Instantiate(diamondExplosion, transform.position, Quaternion.identity);
                 Destroy(explosion, 2);
             }
 

@@ -100,7 +100,7 @@ public class Player2Control : MonoBehaviour
             }
             if (Config.Player2_BigTreasure >= 1)
             {
-                GameObject explosion = Instantiate(emeraldExplosion, transform.position, Quaternion.identity);
+                GameObject explosion = Instantiate(diamondExplosion, transform.position, Quaternion.identity);
                 Destroy(explosion, 2);
             }
 

@@ -34,7 +34,8 @@ public class Tutorial : MonoBehaviour
     }
     IEnumerator StartGame()
     {
-        // Fades to black, waits 1.2 times the fade length, then loads Main.
+        // Stops reading the button, then fades to black, waits 1.2 times the fade length and loads Main.
+        enabled = false;
         float fadeTime = GameObject.Find("Main Camera").GetComponent<Fading>().BeginFade(1);
         yield return new WaitForSeconds(fadeTime * 1.2f);
         SceneManager.LoadScene("Main");

@@ -84,11 +84,17 @@ public class JobTests : GameTest
 		Config.Player1_MediumTreasure = 1;
 		Config.Player1_BigTreasure = 3;
 		Config.Player2_SmallTreasure = 4;
+		Config.Player2_BigTreasure = 1;
 		Engine.Run(17.5f);
 		Assert.Equal(new[] { 2, 0, 1, 2, 0, 0 }, new[] { Config.Player1_SmallTreasure, Config.Player1_MediumTreasure, Config.Player1_BigTreasure,
 			Config.Player2_SmallTreasure, Config.Player2_MediumTreasure, Config.Player2_BigTreasure });
-		Assert.Equal(3, Engine.Objects.Count(o => o.name.Contains("Burst") && o.transform.position.x == -4));
-		Assert.Equal(1, Engine.Objects.Count(o => o.name.Contains("Burst") && o.transform.position.x == 4));
+		Assert.Equal(new[] { "Coin Burst(Clone)", "Diamond Burst(Clone)", "Emerald Burst(Clone)" }, BurstsAt(-4));
+		Assert.Equal(new[] { "Coin Burst(Clone)", "Diamond Burst(Clone)" }, BurstsAt(4));
+	}
+
+	static string[] BurstsAt(float x)
+	{
+		return Engine.Objects.Where(o => o.name.Contains("Burst") && o.transform.position.x == x).Select(o => o.name).OrderBy(n => n).ToArray();
 	}
 
 	[Fact]

@@ -74,10 +74,10 @@ namespace UnityEngine
 			foreach (MonoBehaviour b in Behaviours(live))
 				if (!b.started) { b.started = true; Send(b, "Start"); }
 			foreach (MonoBehaviour b in Behaviours(live))
-				if (b.started) Send(b, "FixedUpdate");
+				if (b.started && b.enabled) Send(b, "FixedUpdate");
 			Triggers(live);
 			foreach (MonoBehaviour b in Behaviours(live))
-				if (b.started) Send(b, "Update");
+				if (b.started && b.enabled) Send(b, "Update");
 			foreach (Invoke i in invokes.ToList())
 				if (invokes.Contains(i) && i.owner.gameObject.activeSelf && Due(i.due))
 				{

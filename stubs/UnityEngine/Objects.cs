@@ -121,6 +121,8 @@ namespace UnityEngine
 	public class MonoBehaviour : Component
 	{
 		internal bool started;
+		/// <summary>When false, the engine no longer calls its FixedUpdate and Update; its coroutines run on.</summary>
+		public bool enabled = true;
 
 		public void StartCoroutine(IEnumerator routine)
 		{
