@@ -33,7 +33,7 @@ public class WaveMovement : MonoBehaviour {
     /// With time 2, rate is 0.5 per second. i can pass 1, but Lerp clamps, so the last frame lands
     /// exactly on endPos.
     /// </summary>
-    IEnumerator MoveObject(Transform thisTransform, Vector3 startPos, Vector3 endPos, float time, int yellow)
+    IEnumerator MoveObject(Transform thisTransform, Vector3 startPos, Vector3 endPos, float time, int moveBack)
     {
         var i = 0.0f;
         var rate = 1.0f / time;
@@ -46,7 +46,7 @@ public class WaveMovement : MonoBehaviour {
         }
         // Only the outgoing trip (1) schedules the return and respawn. The return passes 0 so it
         // does not repeat.
-        if (yellow == 1)
+        if (moveBack == 1)
         {
             yield return new WaitForSeconds(0.5f);
 

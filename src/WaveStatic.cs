@@ -35,8 +35,8 @@ public class WaveStatic : MonoBehaviour {
     }
 
     // Function for moving the object using linear interpolation.
-    // Yellow identifies the object that needs to move back automatically
-    private IEnumerator MoveObject(Transform thisTransform, Vector3 startPos, Vector3 endPos, float time, int yellow)
+    // moveBack identifies the trip that needs to move back automatically
+    private IEnumerator MoveObject(Transform thisTransform, Vector3 startPos, Vector3 endPos, float time, int moveBack)
     { 
         // Runs until i reaches 1
         // Used in order to interpolate the position of the object between point A and B
@@ -53,8 +53,8 @@ public class WaveStatic : MonoBehaviour {
         }
 
         // If we want to move back we start another coroutine
-        // Yellow can be 1 so the object is not calling it self every run, only when needed
-        if (yellow == 1)
+        // moveBack can be 1 so the object is not calling it self every run, only when needed
+        if (moveBack == 1)
         {
             //Timer for it to stay in the forward position
             yield return new WaitForSeconds(0.5f);
