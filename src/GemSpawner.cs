@@ -21,16 +21,16 @@ public class GemSpawner : MonoBehaviour {
         int index = coinType[Random.Range(0, coinType.Length)];
         if (index == 0)
         {
-            pickUp = Instantiate(coinInstance) as GameObject;
+            pickUp = Instantiate(coinInstance);
 
         }
         else if(index == 1)
         {
-            pickUp = Instantiate(emeraldInstance) as GameObject;
+            pickUp = Instantiate(emeraldInstance);
         }
         else if(index == 2)
         {
-            pickUp = Instantiate(diamondInstance) as GameObject;
+            pickUp = Instantiate(diamondInstance);
         }
         // The gem is parented to the spawner and starts at the spawner's position.
         pickUp.transform.position = transform.position;
