@@ -49,7 +49,7 @@ public class ExitCave : MonoBehaviour {
     /// and each crab a PlayerIndex.
     /// </summary>
     private void CleanCave(GameObject player){
-        GameObject[] caveList = GameObject.FindGameObjectsWithTag(Tags.CAVES);;
+        GameObject[] caveList = GameObject.FindGameObjectsWithTag(Tags.CAVES);
         foreach (GameObject cave in caveList)
         {
             if(cave.GetComponent<Cave>().GetTaken() == player.GetComponent<PlayerIndex>().playerIndex){

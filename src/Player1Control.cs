@@ -81,7 +81,7 @@ public class Player1Control : MonoBehaviour {
             Config.Player1_BigTreasure++;
         }
         // A burst appears only for item types the crab actually holds.
-        if (other.CompareTag((Tags.WAVES)))
+        if (other.CompareTag(Tags.WAVES))
         {
             if (Config.Player1_SmallTreasure >= 1)
             {

@@ -86,7 +86,7 @@ public class Player2Control : MonoBehaviour
         }
 
         // A wave shows a burst for each type held, then halves every count.
-        if (other.CompareTag((Tags.WAVES)))
+        if (other.CompareTag(Tags.WAVES))
         {
             if (Config.Player2_SmallTreasure >= 1)
             {

@@ -76,7 +76,7 @@ public class Timer : MonoBehaviour
     {
         // Keeps the warning on for three lengths of its clip, then returns the Animator to its
         // start state.
-        yield return new WaitForSeconds(warning.length * (times));
+        yield return new WaitForSeconds(warning.length * times);
         warningRawImage.SetBool("warning", false);
         warningRawImage.Play("New State");
 

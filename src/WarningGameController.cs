@@ -28,7 +28,7 @@ public class WarningGameController : MonoBehaviour {
     IEnumerator WarningLoopTimes(int times)
     {
         // Clears the flag after three clip lengths, which lets Space trigger it again.
-        yield return new WaitForSeconds(warning.length * (times));
+        yield return new WaitForSeconds(warning.length * times);
         warningRawImage.SetBool("warning", false);
         warningRawImage.Play("New State");
         

@@ -1,7 +1,6 @@
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
-using UnityEngine;
 
 // Code controlling a static wave from the nature map
 public class WaveStatic : MonoBehaviour {
